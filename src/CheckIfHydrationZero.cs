@@ -1,0 +1,7 @@
+using UnityEngine;
+using HutongGames.PlayMaker;
+/// <summary>
+/// This component has no members.
+/// </summary>
+public class CheckIfHydrationZero : MonoBehaviour {
+}
