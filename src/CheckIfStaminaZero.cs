@@ -53,8 +53,7 @@ public class CheckIfStaminaZero : MonoBehaviour
 	  {
 	    currentHoursOnZeroStamina.IncreaseRemainingCountByOne(); //increase fatigue-hours count
 	    
-      // The alerts match exact counts, so a count that skips past alertHourFirstTime or
-      // alertHourLast gives no alert.
+      // The alerts match exact counts, one hour at a time.
       if(currentHoursOnZeroStamina.GetRemainingCount() == alertHourFirstTime)
       {
         VibrateHandler.DoVibrate();
@@ -73,10 +72,6 @@ public class CheckIfStaminaZero : MonoBehaviour
 	      stamina.IncreaseRemainingCount(hours); //increase the stamina counter
 	      currentHoursOnZeroStamina.SetRemainingCountTo(0);//reset the "staying at zero for too long" counter
         restHandler.FellAsleep();
-      }
-      else
-      {
-        currentHoursOnZeroStamina.IncreaseRemainingCountByOne(); //increase fatigue-hours count
       }
 	  }
 	  else

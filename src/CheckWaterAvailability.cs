@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class CheckWaterAvailability : MonoBehaviour 
 {
   public Text displaytext;
-  public CollectWater waterSource;
+  public CollectWaterHandler waterSource;
   public Color waterAvailableColor;//match to water display color
   public Color waterNotAvailableColor;//match to water display color
 

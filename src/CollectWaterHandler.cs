@@ -39,6 +39,33 @@ public class CollectWaterHandler : MonoBehaviour
 		bottleofUnsafeWater.IncreaseRemainingCount(inFlask);
 	}
 
+	/// <summary>
+	/// True exactly when CollectWater would fill bottles: an empty bottle, and a filled rain catcher
+	/// or a water source with water.
+	/// </summary>
+	public bool GetCanBeCrafted()
+	{
+		if (emptyBottles.HasNothingRemaining())
+		{
+			return false;
+		}
+
+		if (filledRainCatcher.HasOneOrMoreRemaining())
+		{
+			return true;
+		}
+
+		foreach (MultipleRemaining gamewaterSource in waterSourceByPriority)
+		{
+			if (gamewaterSource.HasOneOrMoreRemaining())
+			{
+				return true;
+			}
+		}
+
+		return false;
+	}
+
 	// attached as onclick to CollectWaterHandler
 	public void CollectWater()
 	{

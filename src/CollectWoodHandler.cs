@@ -68,7 +68,7 @@ public class CollectWoodHandler : MonoBehaviour
             if (itemThatGivesScavengingBonus.HasOneOrMoreRemaining())
             {
                 //we have the extra find whatever bonus
-                amountOfItemsToFind += 2;
+                amountOfItemsToFind++;
             }
         }
         else
@@ -105,8 +105,7 @@ public class CollectWoodHandler : MonoBehaviour
             actionResultText = findsNothingAtNightText;
         }
 
-        // Only counts 1 to 4 produce text; a 5 from the daytime bonus adds no items and leaves the
-        // nothing text.
+        // Counts 1 to 4 produce text.
         if (amountOfItemsToFind == 1)
         {
             foundAItem = FindItem();
@@ -148,24 +147,27 @@ public class CollectWoodHandler : MonoBehaviour
             actionResultText = bonusItemText + actionResultText;
         }
 
-        // Torch is used before flashlight, and one charge is spent on every search, day or night,
-        // even with no find.
-        if (lightsourcesTorch.HasOneOrMoreRemaining())
+        // Torch is used before flashlight, and one charge is spent on every search at night, even
+        // with no find.
+        if (gametime.IsNight())
         {
-            lightsourcesTorch.ReduceRemainingCountByOne();
-
-            if (lightsourcesTorch.HasNothingRemaining())
+            if (lightsourcesTorch.HasOneOrMoreRemaining())
             {
-                actionResultText += "把桦树皮火把熄灭。";
+                lightsourcesTorch.ReduceRemainingCountByOne();
+
+                if (lightsourcesTorch.HasNothingRemaining())
+                {
+                    actionResultText += "把桦树皮火把熄灭。";
+                }
             }
-        }
-        else if (lightsourcesFlashLight.HasOneOrMoreRemaining())
-        {
-            lightsourcesFlashLight.ReduceRemainingCountByOne();
-
-            if (lightsourcesFlashLight.HasNothingRemaining())
+            else if (lightsourcesFlashLight.HasOneOrMoreRemaining())
             {
-                actionResultText += "手电筒电池耗尽。";
+                lightsourcesFlashLight.ReduceRemainingCountByOne();
+
+                if (lightsourcesFlashLight.HasNothingRemaining())
+                {
+                    actionResultText += "手电筒电池耗尽。";
+                }
             }
         }
 

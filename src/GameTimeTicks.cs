@@ -78,6 +78,7 @@ public class GameTimeTicks : MonoBehaviour
 
     public void increaseMinutes(float minutes)
     {
+        bool wasDay = IsDay();
         currentMinutes += minutes;
 
         //event that informs about passing of game time minutes
@@ -89,6 +90,19 @@ public class GameTimeTicks : MonoBehaviour
             currentMinutes -= 60;
 
             Messenger.Broadcast("HourPassed");
+        }
+
+        // The daylight counter has dropped with the minutes: a step past 720 begins the night, and
+        // an empty counter is filled again for the next day.
+        if (wasDay && IsNight())
+        {
+            Messenger.Broadcast("NightBegins");
+        }
+
+        if (daylightRemaining.HasNothingRemaining())
+        {
+            daylightRemaining.SetRemainingCountTo(daylightRemaining.GetRemainingMax());
+            Messenger.Broadcast("DayBegins");
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows what the selected recipe consumes; needs a CraftingHandler on the same GameObject.
+/// Shows what the selected recipe consumes; needs a RecipeHandler on the same GameObject.
 /// </summary>
 public class ListTrapMakingResources : MonoBehaviour {
     public GameObject trapResourcesText;
 
-    CraftingHandler trapHandler;
+    RecipeHandler trapHandler;
     public Text trapresourcesText;
 
     void Start () {
-        trapHandler = gameObject.GetComponent<CraftingHandler>();
+        trapHandler = gameObject.GetComponent<RecipeHandler>();
     }
 
     public void UpdateTrapResourcesText () {

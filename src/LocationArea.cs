@@ -198,7 +198,7 @@ public class LocationArea : MonoBehaviour {
 		LocationArea randomLocation = leadsToLocation[Random.Range(0, leadsToLocation.Length)];
 
 		//check if it shouldn't be there anymore! special replacement in that case
-		if (CheckIfUseReplacementLocation()) {
+		if (randomLocation.CheckIfUseReplacementLocation()) {
 			return randomLocation.GetReplacementLocation();
 		}
 

@@ -200,13 +200,16 @@ public class MultipleRemaining : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Unlike IncreaseRemainingCount, this does not cap at remainingMax.
+	/// Like IncreaseRemainingCount, this caps at remainingMax.
 	/// </summary>
 	public void IncreaseRemainingCountByOne () {
 		if (remainingCount == 0) {
 			NotifyIncreasedFromZeroToMore ();
 		}
 		remainingCount += 1;
+		if (remainingCount > remainingMax) {
+			remainingCount = remainingMax;
+		}
 		UpdateParent ();
 	}
 

@@ -82,6 +82,16 @@ public class RecipeHandler : MonoBehaviour {
 	}
 
 
+	/// <summary>
+	/// The selected recipe's GameObject, or null when none is selected.
+	/// </summary>
+	public GameObject GetSelectedRecipe () {
+		if (selectedRecipe == null) {
+			return null;
+		}
+		return selectedRecipe.gameObject;
+	}
+
 	public void ResetRecipe () {
 		selectedRecipe = null;
 		selectedRecipeContainer.SetActive(false);

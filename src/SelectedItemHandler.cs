@@ -100,12 +100,10 @@ public class SelectedItemHandler : MonoBehaviour {
 		audiosource.Play();
 
 		Parasites p = selectedGear.GetComponent<Parasites>();
-		// Water that may carry parasites gives no hydration, even when the roll comes out clean.
-		if(p != null) {
-			if(p.RollContainsParasites()) {
-				Messenger.Broadcast("DrinkingSpoiledWater");
-				vibrateHandler.DoVibrate();
-			}
+		// Water whose roll comes out clean hydrates as safe water does.
+		if(p != null && p.RollContainsParasites()) {
+			Messenger.Broadcast("DrinkingSpoiledWater");
+			vibrateHandler.DoVibrate();
 		} else {
 			int thirstReduction = selectedGearCanBeDrink.GetCustomHydrationValue();
 			if(thirstReduction > 0) {

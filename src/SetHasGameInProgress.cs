@@ -8,18 +8,19 @@ public class SetHasGameInProgress : MonoBehaviour {
     public bool ResetHasGameInProgress;
     public bool LoadGameIfInProgress = false;
     public GameObject loadGameScreen;
+    public int scenarioSaveSlot = 1;
 
     MultipleRemaining remaining;
 
     void OnEnable () {
-        Messenger.AddListener("SaveGame", OnSaveGame);
+        Messenger<int>.AddListener("SaveGame", OnSaveGame);
     }
 
     void OnDisable () {
-        Messenger.RemoveListener("SaveGame", OnSaveGame);
+        Messenger<int>.RemoveListener("SaveGame", OnSaveGame);
     }
 
-    void OnSaveGame () {
+    void OnSaveGame (int scenario) {
         SetHasSaveGame(true);
     }
 
@@ -30,7 +31,7 @@ public class SetHasGameInProgress : MonoBehaviour {
         }
 
         if (LoadGameIfInProgress && HasSaveGame()) {
-            Messenger.Broadcast("LoadGame");
+            Messenger<int>.Broadcast("LoadGame", scenarioSaveSlot);
             loadGameScreen.SetActive(true);
             // Hides the load screen after 2.5 seconds regardless of how long loading takes.
             StartCoroutine("DelayedHideLoadScreen");
