@@ -16,6 +16,16 @@ static class Game
         Load(level);
     }
 
+    /// <summary>A scene of a few objects made in code, keeping PlayerPrefs; runs its first frame.</summary>
+    public static void Build(System.Action build)
+    {
+        StandIn.Unload();
+        StandIn.BeginScene();
+        build();
+        StandIn.EndScene();
+        StandIn.Frame(0.1f);
+    }
+
     /// <summary>Loads a level keeping PlayerPrefs, as after Application.LoadLevel, and runs its first frame.</summary>
     public static void Load(string level)
     {
