@@ -76,7 +76,7 @@ public static class Program
             return;
         }
         string button = clicked.button == null ? null : clicked.button.Replace("#", number.ToString());
-        if (button != null && !Scenes.Shown(button))
+        if ((button != null && !Scenes.Shown(button)) || Covered(button))
         {
             output.WriteLine("That button is not on the screen.");
             return;
@@ -91,6 +91,21 @@ public static class Program
         }
         Settle(0.1f, 2);
         Show();
+    }
+
+    /// <summary>The game over, victory and quit screens cover every button but their own.</summary>
+    static bool Covered(string button)
+    {
+        foreach (string overlay in new[] { "GameOver", "Victory", "QuitScreen" })
+        {
+            if (Scenes.Level != "survival" || !Scenes.Shown(overlay)) continue;
+            for (Transform t = button == null ? null : Scenes.Get(button).transform; t != null; t = t.parent)
+            {
+                if (t.gameObject == Scenes.Get(overlay)) return false;
+            }
+            return true;
+        }
+        return false;
     }
 
     static void Define()
