@@ -140,6 +140,7 @@ public class JobTests
         Messenger.Broadcast("HourPassed");
         Assert.Equal(2940, Game.Of("Energy"));
         Assert.Equal(29, Game.Of("Stamina"));
+        Assert.Equal(1, Game.Of("HoursSurvived"));
         Messenger.Broadcast("CompletedHeavyWork");
         Assert.Equal(2840, Game.Of("Energy"));
         Game.Set("BodyHeat", 100);
