@@ -692,7 +692,7 @@ public static class Scenes
         scavenge.lightsourcesFlashLight = collectWood.lightsourcesFlashLight = flashlight;
         scavenge.lightsourcesTorch = collectWood.lightsourcesTorch = torch;
         scavenge.gametime = collectWood.gametime = gametime;
-        Listen<IncreaseOnEvent>(Counter("Forage actions", 0, 9999));
+        Listen<IncreaseOnEvent>(Counter("Forage actions", 0, 9999)).eventToListen = "DidForageAction";
         GameObject encounterPool = Go("EncounterPool");
         GameObject usedEncounters = Go("UsedEncounters");
         void Encounter(string name, MultipleRemaining loses, int amount, string description)
@@ -712,6 +712,8 @@ public static class Scenes
         Encounter("Torn bag", cordage, 1, "A branch tore your bag and some cord slipped away.");
         Encounter("Stumble", water, 1, "You stumbled and a bottle cracked on a rock.");
         GameObject encounterUI = Go("Encounter", null, false);
+        Text encounterDescription = Label("EncounterDescription", encounterUI);
+        Text encounterLoses = Label("EncounterLoses", encounterUI);
         foreach (string listener in new[] { "DidForageAction", "CollectWoodActionHappened" })
         {
             MultipleRemaining today = Counter(listener + " encounters", 1, 1);
@@ -720,15 +722,9 @@ public static class Scenes
             handler.randomEventPool = encounterPool.transform;
             handler.energy = energy;
             handler.encounterContainerGO = encounterUI;
+            handler.encounterDescription = encounterDescription;
+            handler.loseResourceText = encounterLoses;
         }
-        Label("EncounterDescription", encounterUI);
-        Label("EncounterLoses", encounterUI);
-        foreach (RandomEncounterHandler handler in new[] { Get<RandomEncounterHandler>("DidForageAction encounters"), Get<RandomEncounterHandler>("CollectWoodActionHappened encounters") })
-        {
-            handler.encounterDescription = Get<Text>("EncounterDescription");
-            handler.loseResourceText = Get<Text>("EncounterLoses");
-        }
-        Get<IncreaseOnEvent>("Forage actions").eventToListen = "DidForageAction";
         BreakOnRandomNight flashlightDies = Add<BreakOnRandomNight>(Go("FlashlightBatteries"));
         flashlightDies.actionHandler = actions;
         flashlightDies.daysSurvived = days;
