@@ -292,9 +292,10 @@ public class JobTests
         Assert.True(Game.Shown("Travel"));
         LocationArea next = Game.Get<LocationAreaUI>("ChoiceA").GetLocationArea();
         int miles = Game.Of("MilesFromSafety");
+        int closer = next.GetCloserToSafety();
         Game.Get<LocationHandler>("Location").TravelToLocationA();
-        Assert.Equal(miles - next.GetCloserToSafety(), Game.Of("MilesFromSafety"));
-        Assert.Equal(next.GetCloserToSafety(), Game.Of("MilesTraveled"));
+        Assert.Equal(miles - closer, Game.Of("MilesFromSafety"));
+        Assert.Equal(closer, Game.Of("MilesTraveled"));
         Assert.Equal(next.GetTitle(), Game.Text("LocationTitle"));
         Assert.False(Game.Shown("Travel"));
         Assert.Equal(0, Game.Of("Car shelter"));
