@@ -23,6 +23,7 @@ public static class Program
     static readonly string[] pages = { "Inventory", "Crafting", "Campsite", "Traps", "Hunting" };
     static readonly string[] popups = { "ActionContainer", "Notification", "FoundSomething", "Encounter", "TrapTriggered", "HuntKilled", "HuntEscaped", "HuntWounded", "HuntFailed", "AnimalApproach", "SleepScreen", "WokeUp", "DayOne", "ErrorContainer", "HuntingIsOn", "HandPrint" };
     static TextWriter output;
+    static readonly FieldInfo queuedMinutes = typeof(GameTimeTicks).GetField("fastforwardminutes", BindingFlags.Instance | BindingFlags.NonPublic);
 
     public static int Main(string[] args)
     {
@@ -187,8 +188,7 @@ public static class Program
     static int QueuedMinutes()
     {
         if (Scenes.Level != "survival") return 0;
-        FieldInfo queued = typeof(GameTimeTicks).GetField("fastforwardminutes", BindingFlags.Instance | BindingFlags.NonPublic);
-        return (int)queued.GetValue(Scenes.Get<GameTimeTicks>("GameTime"));
+        return (int)queuedMinutes.GetValue(Scenes.Get<GameTimeTicks>("GameTime"));
     }
 
     /// <summary>Runs frames until the progress bar, the queued minutes and the coroutines are done,
