@@ -275,6 +275,7 @@ public static class Program
         output.WriteLine("Location: " + Scenes.Text("LocationTitle") + " | " + Scenes.Text("TravelProgressText") + " | " + Scenes.Text("DaylightText") + rain);
         string[] stats = { "Hydration", "Energy", "Stamina", "BodyHeat", "MilesTraveled", "Campfire" };
         output.WriteLine(string.Join(" | ", stats.Select(s => s + " " + Scenes.Get<MultipleRemaining>(s).GetRemainingCount())) + " | Load " + Scenes.Text("CarryingText"));
+        Say("HoursToSpend");
         if (Scenes.Shown("Travel"))
         {
             foreach (string choice in new[] { "A", "B", "C" })

@@ -119,6 +119,7 @@ public static class Scenes
             showScore.fetchAllTimeLostDays = record == "LongestLostDays";
             showScore.fetchAllTimeLostMiles = record == "LongestLostMiles";
             showScore.beginText = record + ": ";
+            if (record == "LongestLostMiles") showScore.endText = " 英里";
         }
 
         GameObject best = Go("BestScore");
@@ -681,7 +682,7 @@ public static class Scenes
         ScavengeHandler scavenge = Add<ScavengeHandler>(Go("Scavenge"));
         scavenge.foragingAvailableInThisLocation = forageSpots;
         scavenge.foragingGetsYouItem = new[] { berries, mushrooms, birchBark, bait };
-        scavenge.itemThatGivesScavengingBonus = knife;
+        scavenge.itemThatGivesScavengingBonus = axe;
         CollectWoodHandler collectWood = Add<CollectWoodHandler>(Go("CollectWood"));
         collectWood.foragingAvailableInThisLocation = fallenTrees;
         collectWood.foragingGetsYouItem = new[] { wood, wood, wetWood, birchBark };

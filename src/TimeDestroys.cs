@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Time destroys the item: while its MultipleRemaining holds one or more, the hours go down by one
-/// each hour, and at zero the count drops to zero, as meat spoils or a torch burns out.
+/// each hour, and at zero the count drops to zero, as meat spoils or a torch burns out. Once the
+/// count is zero the starting hours are given back, so the next item lasts its full time.
 /// </summary>
 [RequireComponent(typeof(MultipleRemaining))]
 public class TimeDestroys : MonoBehaviour {
@@ -12,9 +13,11 @@ public class TimeDestroys : MonoBehaviour {
 	public string labelBeforeDestroying = string.Empty;
 
 	private MultipleRemaining remaining;
+	private int startingHours;
 
 	void Start () {
 		remaining = GetComponent<MultipleRemaining>();
+		startingHours = hoursBeforeDestroyed;
 	}
 
 	void OnEnable () {
@@ -26,13 +29,18 @@ public class TimeDestroys : MonoBehaviour {
 	}
 
 	void OnHourPassed () {
-		if (remaining.HasNothingRemaining() || hoursBeforeDestroyed <= 0) {
+		if (remaining.HasNothingRemaining()) {
+			hoursBeforeDestroyed = startingHours;
+			return;
+		}
+		if (hoursBeforeDestroyed <= 0) {
 			return;
 		}
 
 		hoursBeforeDestroyed--;
 		if (hoursBeforeDestroyed == 0) {
 			remaining.ReduceRemainingCountToZero();
+			hoursBeforeDestroyed = startingHours;
 		}
 	}
 

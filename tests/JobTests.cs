@@ -12,9 +12,10 @@ public class JobTests
     {
         string prefs = Path.GetTempFileName();
         StringWriter first = new StringWriter();
-        Program.Play(new StringReader("new\nscavenge\nwood\ngear\nescape\nquit\n"), first, prefs);
+        Program.Play(new StringReader("new\nhours+\nscavenge\nwood\ngear\nescape\nquit\n"), first, prefs);
         string[] played = first.ToString().Split('\n');
         Assert.Contains("=== survival ===", played);
+        Assert.Contains("Spend 2 小时", played);
         Assert.Contains(played, line => line.StartsWith("  [slot 0] "));
         int saved = System.Array.FindLastIndex(played, line => line.StartsWith("Hydration "));
         Assert.Contains("Game saved. Quit or go back to the menu?", played);
@@ -72,9 +73,10 @@ public class JobTests
     public void TheMenuShowsTheBestScoresOfTheDifficulty()
     {
         string won = "highscore_difficultylevel_2_victory_";
-        Game.Start("intro", (won + "reason", 101), (won + "currentgame_days_survived", 5), (won + "currentgame_miles_traveled", 30), (won + "alltimebest_days_survived", 4));
+        Game.Start("intro", (won + "reason", 101), (won + "currentgame_days_survived", 5), (won + "currentgame_miles_traveled", 30), (won + "alltimebest_days_survived", 4), ("highscore_difficultylevel_2_lostgame_alltimebest_miles_traveled", 0));
         Assert.Equal("YOUR SCENARIO HIGHSCORE: SURVIVED AND REACHED SAFETY AFTER 5 DAYS. TRAVELED 30 MILES. DIFFICULTY: 普通 (推荐)", Game.Text("ScenarioHighscore"));
         Assert.Equal("FastestWin: 4 天", Game.Text("FastestWin"));
+        Assert.Equal("LongestLostMiles: 0 英里", Game.Text("LongestLostMiles"));
         Assert.Equal("No highscore yet...", Game.Text("BestScoreText"));
         Assert.True(Game.Shown("TurnOnAudio"));
     }
@@ -153,17 +155,22 @@ public class JobTests
     }
 
     [Fact]
-    public void ScavengingByDayFindsTwoThingsWithTheKnife()
+    public void ScavengingByDayFindsOneThingOrTwoWithTheAxe()
     {
         Game.Start("survival");
+        Game.Set("Axe", 0);
         string[] finds = { "Berries", "Mushrooms", "Birch bark", "Bait" };
         int before = finds.Sum(Game.Of);
         Game.Get<ScavengeHandler>("Scavenge").Forage();
-        Assert.Equal(before + 2, finds.Sum(Game.Of));
+        Assert.Equal(before + 1, finds.Sum(Game.Of));
         Assert.Equal(1, Game.Of("Forage spots"));
         Game.Settle();
+        Assert.StartsWith("发现 ", Game.Text("ActionResultText"));
+        Game.Set("Axe", 1);
+        Game.Get<ScavengeHandler>("Scavenge").Forage();
+        Assert.Equal(before + 3, finds.Sum(Game.Of));
+        Game.Settle();
         Assert.StartsWith("拥有斧头对伐木有帮助。发现 ", Game.Text("ActionResultText"));
-        Game.Set("Forage spots", 0);
         Game.Get<ScavengeHandler>("Scavenge").Forage();
         Assert.Equal("这个区域没有其他东西了。", Game.Text("NotificationText"));
     }

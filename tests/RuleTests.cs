@@ -443,6 +443,17 @@ public class RuleTests
         Assert.Equal(1, Game.Of("Torch"));
         Messenger.Broadcast("HourPassed");
         Assert.Equal(0, Game.Of("Torch"));
+        void Hours(int count) { for (int hour = 0; hour < count; hour++) Messenger.Broadcast("HourPassed"); }
+        Game.Set("Raw meat", 0);
+        Hours(1);
+        for (int piece = 0; piece < 2; piece++)
+        {
+            Game.Set("Raw meat", 1);
+            Hours(23);
+            Assert.Equal(1, Game.Of("Raw meat"));
+            Hours(1);
+            Assert.Equal(0, Game.Of("Raw meat"));
+        }
     }
 
     [Fact]
