@@ -45,11 +45,11 @@ public class MapGenerator : MonoBehaviour {
 		// Sets the remove flags on the previous tile, which is an instance, once the cap is
 		// reached: two mountains and one lake.
 		MapTile mapTile = previousMapTile.GetComponent<MapTile>();
-		if(currentAmountOfMountains == maxMountains) {
+		if(currentAmountOfMountains >= maxMountains) {
 			mapTile.RemoveMountains();
 		}
 
-		if(currentAmountOfFrozenLakes == maxFrozenLakes) {
+		if(currentAmountOfFrozenLakes >= maxFrozenLakes) {
 			mapTile.RemoveLakes();
 		}
 

@@ -196,7 +196,6 @@ public class MultipleRemaining : MonoBehaviour {
 
 	public void ReduceRemainingCountByOne () {
 		ReduceRemainingCountBy (1);
-		UpdateParent ();
 	}
 
 	/// <summary>

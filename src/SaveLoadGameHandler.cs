@@ -12,6 +12,7 @@ public class SaveLoadGameHandler : MonoBehaviour
   public float nextAutoSaveTime;
 
   private bool testFirstFrameCompleted;
+  private bool gameHasEnded;
 
 	void OnEnable()
 	{
@@ -96,6 +97,7 @@ public class SaveLoadGameHandler : MonoBehaviour
 	public void GameEnded()
 	{
 	  autoSaveIsEnabled = false;
+	  gameHasEnded = true;
 	
 	  string key = "scenario_" + scenarioSaveSlot + "_savegameexists";
 	  int savegameexists = 0;//unset, game has ended
@@ -127,10 +129,15 @@ public class SaveLoadGameHandler : MonoBehaviour
 	
 	/// <summary>
 	/// The flag is written after the broadcast, so listeners have stored their values before the
-	/// slot is marked as holding a save.
+	/// slot is marked as holding a save. Once the game has ended nothing is saved again.
 	/// </summary>
 	private void SaveGame()
 	{
+	  if(gameHasEnded)
+	  {
+	    return;
+	  }
+
 	  string saveExists = "scenario_" + scenarioSaveSlot + "_savegameexists";
 	  int value = 1; //game has started
 	

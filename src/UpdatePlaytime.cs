@@ -31,7 +31,7 @@ public class UpdatePlaytime : MonoBehaviour
 	  // starts at zero.
 	  remaining = gameObject.GetComponent<MultipleRemaining>(); //same gameobject has this component
 	  //don't initialize starting time from remaining-remaining-value, it will increase by seconds as long as player has option to continue
-	  currentTime = Time.time; //set starting point to be the time right now on scene loaded
+	  currentTime = 0f; //the accumulator starts empty on scene loaded
 	}
 
 	private void Update () 

@@ -151,6 +151,9 @@ public class JobTests
         int playtime = Game.Of("Playtime");
         Game.Frames(5, 1f);
         Assert.Equal(playtime + 5, Game.Of("Playtime"));
+        Game.Load("survival");
+        Game.Frames(5);
+        Assert.Equal(0, Game.Of("Playtime"));
         Assert.StartsWith("PLAYTIME: ", Game.Text("PlaytimeText"));
     }
 
@@ -483,6 +486,8 @@ public class JobTests
         Assert.True(Game.Time.paused);
         Assert.Equal(1, PlayerPrefs.GetInt("highscore_difficultylevel_2_lostgame_reason"));
         Game.Get<SaveLoadGameHandler>("SaveLoad").GameEnded();
+        StandIn.PressKey(KeyCode.Escape, 0.1f);
+        Game.Get<AskToQuit>("QuitUI").BackToMainMenu();
         Assert.Equal(0, PlayerPrefs.GetInt("scenario_1_savegameexists"));
 
         Game.Load("survival");
