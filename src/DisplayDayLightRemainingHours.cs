@@ -49,9 +49,9 @@ public class DisplayDaylightRemainingHours : MonoBehaviour {
 
 			// Minutes left until the count reaches 720, rounded up to hours: a count of 845 is 125
 			// minutes, which is 2.08 and shows as 3.
-			float stuff = minutesPassed.GetRemainingCount() - 720;
+			float minutesUntilNight = minutesPassed.GetRemainingCount() - 720;
 
-			int hoursLeft = Mathf.CeilToInt(stuff / 60);
+			int hoursLeft = Mathf.CeilToInt(minutesUntilNight / 60);
 
 			if (hoursLeft == 0) {
 				s = "离天黑还有不到1小时";
@@ -66,9 +66,9 @@ public class DisplayDaylightRemainingHours : MonoBehaviour {
 
 		} else {
 			
-			float stuff = minutesPassed.GetRemainingCount();
+			float minutesUntilDay = minutesPassed.GetRemainingCount();
 
-			int hoursLeft = Mathf.CeilToInt(stuff / 60);
+			int hoursLeft = Mathf.CeilToInt(minutesUntilDay / 60);
 			
 			if (hoursLeft == 0) {
 				s = "1 小时距离白天";

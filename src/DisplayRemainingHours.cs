@@ -40,8 +40,8 @@ public class DisplayRemainingHours : MonoBehaviour {
 		} else {
 
 			// Rounded up to whole hours: 61 minutes shows 2 hours.
-			float stuff  = value.GetRemainingCount();
-			float result = stuff / 60.0f;
+			float remainingMinutes = value.GetRemainingCount();
+			float result = remainingMinutes / 60.0f;
 			
 			currentHours = Mathf.CeilToInt(result);
 			

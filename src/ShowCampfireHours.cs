@@ -21,7 +21,7 @@ public class ShowCampfireHours : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int hoursww = 0;
+        int hours = 0;
         if (value.GetRemainingCount() <= 0)
         {
             currentValueText.text = "火：(无)";
@@ -32,14 +32,14 @@ public class ShowCampfireHours : MonoBehaviour
         }
         else
         {
-            float GW = value.GetRemainingCount();
+            float remainingMinutes = value.GetRemainingCount();
             // Example: 135 minutes floor to 2 hours, and 135 % 60 leaves 15 minutes.
-            float FF = GW / 60f; //60 mins per hour irl  - so F is in hours
+            float remainingHours = remainingMinutes / 60f; //60 mins per hour irl  - so remainingHours is in hours
                                         // mins always needed
             int mins = value.GetRemainingCount() % 60;
 
-            hoursww = Mathf.FloorToInt(FF);
-            currentValueText.text = "Fire: " + hoursww.ToString() + " h " + mins + " 分钟";
+            hours = Mathf.FloorToInt(remainingHours);
+            currentValueText.text = "Fire: " + hours.ToString() + " h " + mins + " 分钟";
         }
     }
 }
