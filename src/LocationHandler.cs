@@ -76,12 +76,12 @@ public class LocationHandler : MonoBehaviour {
 
 				int travelTimeInHours = currentLocation.GetTravelTime();
 		
-				// The hours are multiplied by 60 and passed as seconds, so 3 hours becomes 180.
-				int travelTimeInSeconds = travelTimeInHours * 60;
+				// The hours are multiplied by 60 and passed as minutes, so 3 hours becomes 180.
+				int travelTimeInMinutes = travelTimeInHours * 60;
 
 				Messenger.Broadcast("StartedWalking");
 
-				genericAction.ShowActionUI("行走", "在行走" + closerToSafetyCount + " 英里之后我远离了 " + currentLocation.GetTitle(), travelTimeInSeconds, walkClip);
+				genericAction.ShowActionUI("行走", "在行走" + closerToSafetyCount + " 英里之后我远离了 " + currentLocation.GetTitle(), travelTimeInMinutes, walkClip);
 			}
 		}
 	}

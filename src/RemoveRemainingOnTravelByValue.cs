@@ -21,15 +21,15 @@ public int removeBy; //client requests specific values
 
 	void OnEnable()
 	{
-	  Messenger.AddListener("TraveledToNextLocation", OnStartedWalking);
+	  Messenger.AddListener("TraveledToNextLocation", OnTraveledToNextLocation);
 	}
 
 	void OnDisable()
 	{
-	  Messenger.RemoveListener("TraveledToNextLocation", OnStartedWalking);	
+	  Messenger.RemoveListener("TraveledToNextLocation", OnTraveledToNextLocation);	
 	}
 	
-	private void OnStartedWalking()
+	private void OnTraveledToNextLocation()
 	{
 	  remaining.ReduceRemainingCountBy(removeBy);
 	}

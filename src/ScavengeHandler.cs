@@ -50,12 +50,12 @@ public class ScavengeHandler : MonoBehaviour {
 		string actionDescription = "发现 ";
 
 		// Game time the action takes
-		int gametimeInSeconds = 60;
+		int gametimeInMinutes = 60;
 
 		// 0 = nothing
 		// 1 = 1 item
 		// 2 = 2 items
-		int rollOdds = 0;
+		int amountOfItemsToFind = 0;
 
 		// item 1
 		MultipleRemaining item1 = null;
@@ -73,26 +73,26 @@ public class ScavengeHandler : MonoBehaviour {
 		if (gametime.IsDay()) {
 			// Random.Range with int arguments excludes the upper bound, so this is always 1 by
 			// day; with the bonus item it becomes 2.
-			rollOdds = Random.Range(1, 2);
+			amountOfItemsToFind = Random.Range(1, 2);
 			if (itemThatGivesScavengingBonus.HasOneOrMoreRemaining()) {
-				rollOdds++;
+				amountOfItemsToFind++;
 			}
 
 		} else {
 			// At night without a light source there is a 50% chance of finding one item and
 			// otherwise nothing.
-			rollOdds = 0;
+			amountOfItemsToFind = 0;
 			if (Random.Range(0,100) < 50) {
-				rollOdds = 1;
+				amountOfItemsToFind = 1;
 			}
 
 			// Light source? Increase scavenge ability
 			if (HasLightSource()) {
 				// With a light, 1 or 2 items are found, or 2 or 3 with the bonus item, which
 				// replaces the coin flip above.
-				rollOdds = Random.Range(1, 3);
+				amountOfItemsToFind = Random.Range(1, 3);
 				if (itemThatGivesScavengingBonus.HasOneOrMoreRemaining()) {
-					rollOdds++;
+					amountOfItemsToFind++;
 				}
 			}
 		}
@@ -102,14 +102,14 @@ public class ScavengeHandler : MonoBehaviour {
 		// The night hint only replaces the default text when nothing was found and no light is
 		// held.
 		if (gametime.IsNight()) {
-			if (rollOdds == 0) {
+			if (amountOfItemsToFind == 0) {
 				if (!HasLightSource()) {
 					actionDescription = findsNothingAtNightText;
 				}
 			}
 		}
 
-		if (rollOdds == 1) {
+		if (amountOfItemsToFind == 1) {
 			item1 = FindItem();
 			actionDescription =  "发现 " + item1.gameObject.name.ToUpper() + ". ";
 
@@ -117,14 +117,14 @@ public class ScavengeHandler : MonoBehaviour {
 				actionDescription += " 我应该在晚上找到一些光源。";
 			}
 
-		} else if (rollOdds == 2) {
+		} else if (amountOfItemsToFind == 2) {
 			
 			item1 = FindItem();
 			item2 = FindItem();
 
 			actionDescription =  "发现 " + item1.gameObject.name.ToUpper() + " 和 " + item2.gameObject.name.ToUpper() + ". ";
 
-		} else if (rollOdds == 3) {
+		} else if (amountOfItemsToFind == 3) {
 
 			item1 = FindItem();
 			item2 = FindItem();
@@ -132,7 +132,7 @@ public class ScavengeHandler : MonoBehaviour {
 
 			actionDescription =  "发现 " + item1.gameObject.name.ToUpper() + ", " + item2.gameObject.name.ToUpper() + " 和 " + item3.gameObject.name.ToUpper() + ". ";
 
-		} else if (rollOdds == 4) {
+		} else if (amountOfItemsToFind == 4) {
 			
 			item1 = FindItem();
 			item2 = FindItem();
@@ -144,7 +144,7 @@ public class ScavengeHandler : MonoBehaviour {
 		}
 
 		// Did we find the bonus item?
-		if (rollOdds > 1 && itemThatGivesScavengingBonus.HasOneOrMoreRemaining()) {
+		if (amountOfItemsToFind > 1 && itemThatGivesScavengingBonus.HasOneOrMoreRemaining()) {
 			actionDescription = bonusItemText + actionDescription;
 		}
 
@@ -169,7 +169,7 @@ public class ScavengeHandler : MonoBehaviour {
 			}
 		}
 
-		genericActionHandler.ShowActionUI(actionTitle, actionDescription, gametimeInSeconds, scavengeAudioClip);
+		genericActionHandler.ShowActionUI(actionTitle, actionDescription, gametimeInMinutes, scavengeAudioClip);
 	}
 
 	/// <summary>

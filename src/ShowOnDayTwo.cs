@@ -40,9 +40,9 @@ public class ShowOnDayTwo : MonoBehaviour
     /// <summary>
     /// The argument is the loaded days survived, compared with the threshold.
     /// </summary>
-    void OnLoadedDaysSurvived(int miles)
+    void OnLoadedDaysSurvived(int daysSurvived)
     {
-        if (miles >= daysSurvivedMustBeAtLeast)
+        if (daysSurvived >= daysSurvivedMustBeAtLeast)
         {
             go.SetActive(showAfterDayTwo);
         }
