@@ -114,7 +114,7 @@ public class CalculateCarryingCapacity : MonoBehaviour {
 		if(sizeDelta>400){
 			sizeDelta = 400;
 		}
-		carryingCapacityProgress.sizeDelta = new Vector2((float)sizeDelta, 60f);
+		carryingCapacityProgress.sizeDelta = new Vector2(sizeDelta, 60f);
 		carryingCapacityText.text = totalWeight + " / " + allowedTotalWeight;
 	}
 

@@ -65,8 +65,7 @@ public class GearHandler : MonoBehaviour {
 	bool RemoveGearById(int instanceId) {
 		for (int i=0; i<currentGearContainer.childCount; i++) {
 			Transform child = currentGearContainer.GetChild(i);
-			int g = child.gameObject.GetInstanceID();
-			if(g == instanceId) {	
+			if(child.gameObject.GetInstanceID() == instanceId) {	
 				Craftable isCraftable = child.gameObject.GetComponent<Craftable>();
 				// Craftable items go back to the recipe pool and everything else to the gear pool,
 				// so they leave this list and stop counting as carried.
@@ -171,8 +170,7 @@ public class GearHandler : MonoBehaviour {
 
 	int GetTotalAmountOfPages() {
 		// Seven children give ceil(7/4) = 2 pages; zero children give 0.
-		int f = Mathf.CeilToInt((float)currentGearContainer.childCount / 4f);
-		return f;
+		return Mathf.CeilToInt(currentGearContainer.childCount / 4f);
 	}
 
 	public void TurnPreviousInventoryPage() {

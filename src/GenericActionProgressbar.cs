@@ -16,7 +16,7 @@ public class GenericActionProgressbar : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		rect = gameObject.GetComponent<RectTransform>();
-		rect.sizeDelta = new Vector2((float) Mathf.FloorToInt(currentProgress), (float) progressBarHeight);
+		rect.sizeDelta = new Vector2(Mathf.FloorToInt(currentProgress), progressBarHeight);
 	}
 
 	/// <summary>
@@ -34,7 +34,7 @@ public class GenericActionProgressbar : MonoBehaviour {
 
 	void Update () {
 		if(!completed) {
-			rect.sizeDelta = new Vector2((float) Mathf.FloorToInt(currentProgress), (float) progressBarHeight);
+			rect.sizeDelta = new Vector2(Mathf.FloorToInt(currentProgress), progressBarHeight);
 			currentProgress = currentProgress + Time.deltaTime * (progressbarspeed);
 			// Clamps to 400 and sets completed so the broadcast happens only once per enable.
 			if(currentProgress >= maxProgress) {

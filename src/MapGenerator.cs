@@ -54,8 +54,7 @@ public class MapGenerator : MonoBehaviour {
 		}
 
 
-		GameObject terrain = null;
-		terrain = mapTile.getNextTerrain();
+		GameObject terrain = mapTile.getNextTerrain();
 		// Counts are taken from the chosen prefab, which may be the default and is not checked
 		// against the caps.
 		if(terrain.GetComponent<MapTile>().terrainType == "Mountains") {

@@ -19,7 +19,7 @@ private MultipleRemaining remaining;
 	{
 	  int seconds = remaining.GetRemainingCount();
 	  // Rounds to the nearest minute. Example: 89 seconds gives 1 minute, 90 gives 2.
-	  int minutes = Mathf.RoundToInt((float)seconds/60f);
+	  int minutes = Mathf.RoundToInt(seconds/60f);
 	  
 	  playtimeText.text = prefix + " " + minutes + " 分钟";
 	}

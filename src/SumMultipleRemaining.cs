@@ -14,9 +14,7 @@ public class SumMultipleRemaining : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		int result = 0;
-
-		result = a.GetRemainingCount() + b.GetRemainingCount();
+		int result = a.GetRemainingCount() + b.GetRemainingCount();
 
 		remaining.SetRemainingCountTo(result);
 		

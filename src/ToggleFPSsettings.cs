@@ -48,7 +48,7 @@ public class ToggleFPSsettings : MonoBehaviour {
     }
 
     void SetSettings (int value) {
-        PlayerPrefs.SetInt(settingName, + value);
+        PlayerPrefs.SetInt(settingName, value);
     }
 
     /// <summary>
