@@ -35,13 +35,13 @@ public class ListTrapMakingResources : MonoBehaviour {
     
 
     string GetRequiredText () {
-        GameObject g = trapHandler.GetSelectedRecipe();
+        GameObject selectedRecipe = trapHandler.GetSelectedRecipe();
         // No selected recipe shows "(not enough)".
-        if (g == null) {
+        if (selectedRecipe == null) {
             return "(not enough)";
         }
-        Craftable gCraftable = g.GetComponent<Craftable>();
-        RequiredGear[] consumesGearArray = gCraftable.GetConsumesGear();
+        Craftable craftable = selectedRecipe.GetComponent<Craftable>();
+        RequiredGear[] consumesGearArray = craftable.GetConsumesGear();
 
         string constructedString = string.Empty;
 

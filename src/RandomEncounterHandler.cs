@@ -56,13 +56,13 @@ public class RandomEncounterHandler : MonoBehaviour {
 	}
 
 	void SelectRandomEncounter () {
-		int i = randomEventPool.childCount;
+		int childCount = randomEventPool.childCount;
 		// An empty pool leaves currentEncounter unchanged. DealWithTheEvent clears it after each
 		// use, so it stays null here.
-		if (i == 0) {return;}
+		if (childCount == 0) {return;}
 
-		int r = Random.Range(0, i);
-		Transform selected = randomEventPool.GetChild(r);
+		int randomIndex = Random.Range(0, childCount);
+		Transform selected = randomEventPool.GetChild(randomIndex);
 
 		currentEncounter = selected.gameObject.GetComponent<RandomEncounter>();
 	}

@@ -32,8 +32,8 @@ public class ShowContinueButton : MonoBehaviour {
         bool result = false;
         if (PlayerPrefs.HasKey(saveTest_key))
         {
-            int r = PlayerPrefs.GetInt(saveTest_key);
-            if (r == 1)
+            int savegameexists = PlayerPrefs.GetInt(saveTest_key);
+            if (savegameexists == 1)
                 return true;
         }
         return result;

@@ -24,18 +24,18 @@ public class StartingGearRandomizer : MonoBehaviour {
     void GenerateRandomStartingGear () {
 
         // An empty container gives no gear and avoids Random.Range(0, 0).
-        int r = randomStartingGearContainer.childCount;
-        if (r == 0) {
+        int childCount = randomStartingGearContainer.childCount;
+        if (childCount == 0) {
             return;
         }
 
         // The upper bound is exclusive, so any index from 0 to childCount - 1 can be chosen.
-        int randomNumber = UnityEngine.Random.Range(0, r);
+        int randomNumber = UnityEngine.Random.Range(0, childCount);
         GameObject randomChild = randomStartingGearContainer.GetChild(randomNumber).gameObject;
 
         //remove the other random starting gear.
 
-        for (int i = 0; i < r; i++) {
+        for (int i = 0; i < childCount; i++) {
             // Every child, including the chosen one, needs a MultipleRemaining component.
             Transform tmpTransform = randomStartingGearContainer.GetChild(i);
             GameObject gameobject = tmpTransform.gameObject;
