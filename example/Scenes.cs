@@ -497,19 +497,17 @@ public static class Scenes
         askToQuit.gametime = gametime;
 
         GameObject gameOver = Go("GameOver", null, false);
-        GameObject Reason<T>(string name) where T : Component
+        T Reason<T>(string name) where T : Component
         {
-            GameObject reason = Label(name, gameOver, "", false).gameObject;
-            Add<T>(reason);
-            return reason;
+            return Add<T>(Label(name, gameOver, "", false).gameObject);
         }
-        PerishedByDehydration thirstText = Reason<PerishedByDehydration>("ThirstReason").GetComponent<PerishedByDehydration>();
+        PerishedByDehydration thirstText = Reason<PerishedByDehydration>("ThirstReason");
         thirstText.daysSurvived = days;
         thirstText.milesTraveled = milesTraveled;
-        PerishedByHypothermia coldText = Reason<PerishedByHypothermia>("ColdReason").GetComponent<PerishedByHypothermia>();
+        PerishedByHypothermia coldText = Reason<PerishedByHypothermia>("ColdReason");
         coldText.daysSurvived = days;
         coldText.milesTraveled = milesTraveled;
-        PerishedByFatalWound woundText = Reason<PerishedByFatalWound>("WoundReason").GetComponent<PerishedByFatalWound>();
+        PerishedByFatalWound woundText = Reason<PerishedByFatalWound>("WoundReason");
         woundText.daysSurvived = days;
         woundText.milesTraveled = milesTraveled;
 
